@@ -1,0 +1,56 @@
+namespace nordator {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// COM coclass for the converter; instances are created through COM, so the Guid must match the
+    /// registered component. Events come from IconvertEvents via the listed source interface.
+    /// </summary>
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [Guid("386898E9-E1A5-421D-9CD7-122621FD0CCF")]
+    [ComImport]
+    [ComSourceInterfaces("nordator.IconvertEvents\0\0")]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class convertClass : Iconvert, convert, IconvertEvents_Event {
+        /// <summary>
+        /// PreserveSig with InternalCall means no HRESULT-to-exception translation here; the return
+        /// value passes back as is, so callers must inspect it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(0xc9)]
+        public virtual extern bool DOKCTRL([In, MarshalAs(UnmanagedType.BStr)] string SHNumber, [In, MarshalAs(UnmanagedType.BStr)] string Structure);
+        [DispId(0xca)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        public virtual extern int ToTxtFromEj([In, MarshalAs(UnmanagedType.BStr)] string EjFileName, [In, MarshalAs(UnmanagedType.BStr)] string TxtFileName);
+        [DispId(0xcb)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string ReadComs();
+    }
+
+    /// <summary>
+    /// COM coclass for the journal reader; Open should precede Archive, and Close releases the
+    /// port.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [Guid("5F49DD1F-59E9-403B-9A21-7E798CA151A5")]
+    [ComSourceInterfaces("nordator.IejEvents\0\0")]
+    [ComImport]
+    public class ejClass : Iej, ej, IejEvents_Event {
+        /// <summary>
+        /// DispIds must match the type library, since late-bound callers dispatch by these numbers
+        /// rather than by name.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(0xc9)]
+        public virtual extern int Open([In, MarshalAs(UnmanagedType.BStr)] string PortName, [In, MarshalAs(UnmanagedType.BStr)] string LogFileName);
+        [DispId(0xca)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        public virtual extern void Close();
+        [DispId(0xcb)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        public virtual extern int Archive([In, MarshalAs(UnmanagedType.BStr)] string DirPath);
+    }
+}
