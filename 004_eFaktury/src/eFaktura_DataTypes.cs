@@ -1147,13 +1147,13 @@ namespace eFaktury
             decimal decNumberToRound = 0;
             try
             {
-                decNumberToRound = d.ToDecimalSafe();//2.74450500000000
+                decNumberToRound = eFaktura.ToDecimalSafe(d);//2.74450500000000
             }
             catch (Exception Ex)
             {
                 // "F10" formats in fixed-point with ten decimals, so digits past the tenth place
                 // are rounded off before the text is parsed again.
-                decNumberToRound = d.ToString("F10").ToDecimalSafe();
+                decNumberToRound = eFaktura.ToDecimalSafe(d.ToString("F10"));
             }
 
 
@@ -1169,7 +1169,7 @@ namespace eFaktury
         /// </summary>
         public static decimal Round(decimal d, int places)
         {
-            d = d.ToString().ToDecimalSafe();
+            d = eFaktura.ToDecimalSafe(d.ToString());
             // AwayFromZero sends a midpoint away from zero. For example, 2.745 to 2 places gives
             // 2.75 and -2.745 gives -2.75. The default to-even mode would give 2.74.
             return Math.Round(d, places, MidpointRounding.AwayFromZero);
