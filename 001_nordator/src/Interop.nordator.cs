@@ -382,4 +382,96 @@ namespace nordator
         [DispId(297)]
         int LBDSP([In] int Ps, [In][MarshalAs(UnmanagedType.BStr)] string Desc, [In] double Pay, [In] int number, [In] double Quantity);
         }
+
+    /// <summary>
+    /// Coclass interface of the driver: it carries Iprinter's Guid, so that new printer() creates
+    /// printerClass through COM and hands back its Iprinter.
+    /// </summary>
+    [ComImport]
+    [Guid("57EC5E88-B4DB-439F-815D-68E0A48B546C")]
+    [CoClass(typeof(printerClass))]
+    public interface printer : Iprinter, IprinterEvents_Event
+        {
+        }
+
+    /// <summary>
+    /// Source-events interface of printerClass; the driver raises no events that the class
+    /// declares, so it has no members.
+    /// </summary>
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface IprinterEvents_Event
+        {
+        }
+
+    /// <summary>
+    /// COM dual interface of the converter (convertClass). The Guid must equal the one in the
+    /// driver's type library.
+    /// </summary>
+    [ComImport]
+    [Guid("9D6987B4-FD45-470F-AF8F-F94534976336")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface Iconvert
+        {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(201)]
+        bool DOKCTRL([In][MarshalAs(UnmanagedType.BStr)] string SHNumber, [In][MarshalAs(UnmanagedType.BStr)] string Structure);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(202)]
+        int ToTxtFromEj([In][MarshalAs(UnmanagedType.BStr)] string EjFileName, [In][MarshalAs(UnmanagedType.BStr)] string TxtFileName);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(203)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string ReadComs();
+        }
+
+    [ComImport]
+    [Guid("9D6987B4-FD45-470F-AF8F-F94534976336")]
+    [CoClass(typeof(convertClass))]
+    public interface convert : Iconvert, IconvertEvents_Event
+        {
+        }
+
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface IconvertEvents_Event
+        {
+        }
+
+    /// <summary>
+    /// COM dual interface of the electronic journal reader (ejClass). The Guid must equal the one
+    /// in the driver's type library.
+    /// </summary>
+    [ComImport]
+    [Guid("9368FEDC-CCA1-4A31-8A48-555E34C9473E")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface Iej
+        {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(201)]
+        int Open([In][MarshalAs(UnmanagedType.BStr)] string PortName, [In][MarshalAs(UnmanagedType.BStr)] string LogFileName);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(202)]
+        void Close();
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(203)]
+        int Archive([In][MarshalAs(UnmanagedType.BStr)] string DirPath);
+        }
+
+    [ComImport]
+    [Guid("9368FEDC-CCA1-4A31-8A48-555E34C9473E")]
+    [CoClass(typeof(ejClass))]
+    public interface ej : Iej, IejEvents_Event
+        {
+        }
+
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface IejEvents_Event
+        {
+        }
     }

@@ -26,3 +26,35 @@ namespace JaldeVo
         public virtual extern bool Reset();
     }
 }
+
+namespace JaldeVo
+{
+    /// <summary>
+    /// Dual interface of the printer-info object. The Guid must equal the one in the object's type
+    /// library.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("FF6401E3-B627-4926-A67E-3ECCEF77FB9A")]
+    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    public interface IOICPrnInfo
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+        [System.Runtime.InteropServices.DispId(211)]
+        string AsString();
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(215)]
+        bool Reset();
+    }
+
+    /// <summary>
+    /// Coclass interface: new PELSATRAPrnInfo() creates PELSATRAPrnInfoClass through COM.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("FF6401E3-B627-4926-A67E-3ECCEF77FB9A")]
+    [System.Runtime.InteropServices.CoClass(typeof(PELSATRAPrnInfoClass))]
+    public interface PELSATRAPrnInfo : IOICPrnInfo
+    {
+    }
+}
