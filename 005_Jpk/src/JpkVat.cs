@@ -218,6 +218,7 @@ namespace Jpk
         /// which matches the default Vat7MK of M.
         /// </summary>
         private string etd = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2020/03/11/eD/DefinicjeTypy/";
+        private string etd_1 = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2020/03/11/eD/DefinicjeTypy/";
         private string tns = "http://crd.gov.pl/wzor/2020/05/08/9393/";
         private string xsi = "http://www.w3.org/2001/XMLSchema-instance";
 
@@ -226,8 +227,7 @@ namespace Jpk
         private string xsi_2 = "http://www.w3.org/2001/XMLSchema-instance";
 
         /// <summary>
-        /// Per-form namespaces checked by loadFromXml. Their _2 counterparts below are copied over
-        /// them when K2 or M2 is set.
+        /// Per-form namespaces checked by loadFromXml; each Vat7MK branch takes tns from its own.
         /// </summary>
         private string tnsK = "http://crd.gov.pl/wzor/2020/05/08/9394/";
         private string tnsM = "http://crd.gov.pl/wzor/2020/05/08/9393/";
@@ -248,6 +248,7 @@ namespace Jpk
                 {
                     vat7MK = "K";
                     tns = tnsK;
+                    etd = etd_1;
 
                     KodFormularzaDekl = "VAT-7K";
                     KodSystemowy = "JPK_V7K (1)";
@@ -259,6 +260,7 @@ namespace Jpk
                 {
                     vat7MK = "M";
                     tns = tnsM;
+                    etd = etd_1;
 
                     KodFormularzaDekl = "VAT-7";
                     KodSystemowy = "JPK_V7M (1)";
@@ -269,21 +271,11 @@ namespace Jpk
                 }
                 else if(value.ToLower() == "k2")
                 {
-                    // In K2 and M2, tnsK and tnsM are overwritten with the second-version URIs
-                    // before tns is taken from them. The K and M branches never restore tnsK,
-                    // tnsM, etd or xsi, so on the same instance a later K or M keeps whatever
-                    // these fields hold at that point.
-                    tns = tns_2;
                     etd = etd_2;
                     xsi = xsi_2;
 
-                    tnsK = tnsK_2;
-                    tnsM = tnsM_2;
-
                     vat7MK = "K2";
-                    // Must come after tnsK is reassigned above. Otherwise tns would be taken from
-                    // the older value.
-                    tns = tnsK;
+                    tns = tnsK_2;
 
                     KodFormularzaDekl = "VAT-7K";
                     KodSystemowy = "JPK_V7K (2)";
@@ -297,11 +289,7 @@ namespace Jpk
                     etd = etd_2;
                     xsi = xsi_2;
 
-                    tnsK = tnsK_2;
-                    tnsM = tnsM_2;
-
                     vat7MK = "M2";
-                    tns = tnsM;
 
                     KodFormularzaDekl = "VAT-7";
                     KodSystemowy = "JPK_V7M (2)";
@@ -1846,14 +1834,13 @@ namespace Jpk
                     if (wiersz.IndicatorTtWnt == 1 || wiersz.IndicatorTtD == 1) TTWNT = true;
                 }
             }
-            // PurchaseAmountK44 is not summed here. P_44, like P_39, keeps whatever value it
-            // already holds and still enters P_48 below.
             foreach (JpkVatZakupWiersz wiersz in _jpk.zakupy)
             {
                 P_40 += wiersz.PurchaseAmountK40;
                 P_41 += wiersz.PurchaseAmountK41;
                 P_42 += wiersz.PurchaseAmountK42;
                 P_43 += wiersz.PurchaseAmountK43;
+                P_44 += wiersz.PurchaseAmountK44;
                 P_45 += wiersz.PurchaseAmountK45;
                 P_46 += wiersz.PurchaseAmountK46;
                 P_47 += wiersz.PurchaseAmountK47;
@@ -1891,6 +1878,7 @@ namespace Jpk
             P_41 = CurrencyRound.Round(P_41, 0);
             P_42 = CurrencyRound.Round(P_42, 0);
             P_43 = CurrencyRound.Round(P_43, 0);
+            P_44 = CurrencyRound.Round(P_44, 0);
             P_45 = CurrencyRound.Round(P_45, 0);
             P_46 = CurrencyRound.Round(P_46, 0);
             P_47 = CurrencyRound.Round(P_47, 0);
@@ -1909,8 +1897,8 @@ namespace Jpk
                 P_28 + P_30 + P_32 +
                 P_33 + P_34 - (P_35 + P_36);
 
-            // P_39, P_44, P_49, P_50, P_52 and P_54 are never derived in this method. They are
-            // inputs that must already be set, from the loaded file or by the caller.
+            // P_39, P_49, P_50, P_52 and P_54 are never derived in this method. They are inputs
+            // that must already be set, from the loaded file or by the caller.
             P_48 = P_39 + P_41 + P_43 + P_44 +
                 P_45 + P_46 + P_47;
 
@@ -1973,7 +1961,7 @@ namespace Jpk
 
         /// <summary>
         /// A full reset zeroes every P_10 to P_69 except P_56, P_57 and P_58, including inputs such
-        /// as P_39, P_44, P_49, P_50, P_52 and P_54. Those inputs therefore enter the sums as zero
+        /// as P_39, P_49, P_50, P_52 and P_54. Those inputs therefore enter the sums as zero
         /// unless they are set again.
         /// </summary>
         public void CountDeklaracja(JpkVat _jpk)
@@ -1986,8 +1974,8 @@ namespace Jpk
 
         /// <summary>
         /// The soft reset zeroes only the fields this calculation accumulates or derives. P_39,
-        /// P_44, P_49, P_50, P_52, P_54 and the other inputs keep their values, for example those
-        /// read from a loaded file.
+        /// P_49, P_50, P_52, P_54 and the other inputs keep their values, for example those read
+        /// from a loaded file.
         /// </summary>
         public void CountDeklaracjaSoft(JpkVat _jpk)
         {
@@ -2066,6 +2054,7 @@ namespace Jpk
             P_41 = 0;
             P_42 = 0;
             P_43 = 0;
+            P_44 = 0;
             P_45 = 0;
             P_46 = 0;
             P_47 = 0;
