@@ -252,12 +252,7 @@ namespace Tests
         [Fact]
         public void JpkVatTest_CzytaPlikPrzykladowy()
         {
-            // Katalog aplikacji kończy się separatorem, jak w programie; domena testów pod Mono go
-            // nie ma, więc JPK() biegnie w domenie o takim katalogu.
-            AppDomain domena = AppDomain.CreateDomain("jpk", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar });
-            domena.DoCallBack(() => AppDomain.CurrentDomain.SetData("jpk", JpkVatTest.JPK()));
-            string tekst = (string)domena.GetData("jpk");
-            AppDomain.Unload(domena);
+            string tekst = KatalogAplikacji.Domena.JpkTest();
             Assert.Contains("JPK_V7M (1)", tekst);
             JpkVat jpk = new JpkVat();
             Assert.True(jpk.LoadFromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "jpk_test.xml")));

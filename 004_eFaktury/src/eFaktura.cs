@@ -625,7 +625,7 @@ namespace eFaktury
             foreach (XmlNode n1 in xl1)
             {
 
-                KodFormularza = getNStringValue(n1, "KodFormularza");
+                KodFormularza = getNStringValue(n1, "tns:KodFormularza");
                 WariantFormularza = getNStringValue(n1, "tns:WariantFormularza");
                 DataWytworzeniaFa = getNDateValue(n1, "tns:DataWytworzeniaFa");
                 SystemInfo = getNStringValue(n1, "tns:SystemInfo");
@@ -805,6 +805,18 @@ namespace eFaktury
                     {
                         TypKorekty = getNStringValue(n, "tns:TypKorekty");
                     }
+                    else if (an.LocalName == "WZ")
+                    {
+                        WZ = getNStringValue(n, "tns:WZ");
+                    }
+                    else if (an.LocalName == "OkresFaKorygowanej")
+                    {
+                        OkresFaKorygowanej = getNStringValue(n, "tns:OkresFaKorygowanej");
+                    }
+                    else if (an.LocalName == "NrFaKorygowany")
+                    {
+                        NrFaKorygowany = getNStringValue(n, "tns:NrFaKorygowany");
+                    }
                     else if (an.LocalName == "DaneFaKorygowanej")
                     {
                         // 37    DaneFaKorygowanej              s     		
@@ -952,6 +964,8 @@ namespace eFaktury
                         platnosc.DataZaplaty = getNDateValue(an, "tns:DataZaplaty");
                         platnosc.FormaPlatnosci = getNIntValue(an, "tns:FormaPlatnosci");
                         platnosc.ZnacznikZaplatyCzesciowej = getNIntValue(an, "tns:ZnacznikZaplatyCzesciowej");
+                        platnosc.PlatnoscInna = getNIntValue(an, "tns:PlatnoscInna");
+                        platnosc.OpisPlatnosci = getNStringValue(an, "tns:OpisPlatnosci");
 
                         // Repeated ZaplataCzesciowa and TerminPlatnosci children are collected in
                         // document order.
@@ -2068,8 +2082,8 @@ namespace eFaktury
 
 
 
-            // Adres is always written. It is empty when KodKraju, AdresL1 and AdresL2 are all
-            // null.
+            // Adres is always written. It is empty when KodKraju, AdresL1, AdresL2 and GLN are
+            // all null.
             XmlElement xmlAdres = xml.CreateElement("tns", "Adres", tns);
             xmlPodmiot.AppendChild(xmlAdres);
             if (podmiot.KodKraju != null)
@@ -2089,6 +2103,12 @@ namespace eFaktury
                 XmlElement xmlAdresL2 = xml.CreateElement("tns", "AdresL2", tns);
                 xmlAdres.AppendChild(xmlAdresL2);
                 xmlAdresL2.InnerXml = prepareString(podmiot.AdresL2);
+            }
+            if (podmiot.GLN != null)
+            {
+                XmlElement xmlGLN = xml.CreateElement("tns", "GLN", tns);
+                xmlAdres.AppendChild(xmlGLN);
+                xmlGLN.InnerXml = prepareString(podmiot.GLN);
             }
 
 
@@ -2788,7 +2808,16 @@ namespace eFaktury
                                 {
                                     XmlElement xmlt = xml.CreateElement("tns", pfi.Name, tns);
                                     xmlfaws.AppendChild(xmlt);
-                                    xmlt.InnerXml = prepareNumber(d);
+                                    // Quantity, unit prices and the exchange rate keep their
+                                    // decimals; amounts are rounded to 2 places.
+                                    if (pfi.Name == "P_8B" || pfi.Name == "P_9A" || pfi.Name == "P_9B" || pfi.Name == "KursWaluty")
+                                    {
+                                        xmlt.InnerXml = prepareNumberNoRound(d);
+                                    }
+                                    else
+                                    {
+                                        xmlt.InnerXml = prepareNumber(d);
+                                    }
                                 }
                             }
                         }
@@ -3132,7 +3161,14 @@ namespace eFaktury
                                 {
                                     XmlElement xmlt = xml.CreateElement("tns", pfi.Name, tns);
                                     xmlzw.AppendChild(xmlt);
-                                    xmlt.InnerXml = prepareNumber(d);
+                                    if (pfi.Name == "P_8BZ" || pfi.Name == "P_9AZ" || pfi.Name == "KursWalutyZ")
+                                    {
+                                        xmlt.InnerXml = prepareNumberNoRound(d);
+                                    }
+                                    else
+                                    {
+                                        xmlt.InnerXml = prepareNumber(d);
+                                    }
                                 }
                             }
                         }
@@ -3689,9 +3725,9 @@ namespace eFaktury
         /// <returns>Tablica stringów pozycja 0 to kod pocztowy pozycja 1 to miasto </returns>
         public static string[] GetPostcodeAndCity(eFaktura_Podmiot podmiot)
         {
-            // AdresL2 is split on spaces, and only the first two words are used. "00-001 Warszawa"
-            // gives {"00-001", "Warszawa"}, and "43-300 Bielsko Biała" gives {"43-300",
-            // "Bielsko"}. A null AdresL2 or fewer than two words gives {"", ""}.
+            // AdresL2 is split at its first space into the postcode and the city. "00-001
+            // Warszawa" gives {"00-001", "Warszawa"}, and "43-300 Bielsko Biała" gives {"43-300",
+            // "Bielsko Biała"}. A null AdresL2 or a single word gives {"", ""}.
             string[] postcodeandcity = new string[2] { "", "" };
             if (podmiot == null) return postcodeandcity;
 
@@ -3699,7 +3735,7 @@ namespace eFaktury
             try
             {
 
-                String[] splitted = l2.Split(' ');
+                String[] splitted = l2.Split(new char[] { ' ' }, 2);
                 if (splitted.Length >= 2)
                 {
                     postcodeandcity[0] = splitted[0];
@@ -4327,11 +4363,11 @@ namespace eFaktury
 
                 if (o == null)
                 {
-                    p.SetValue(fa, 0, null);
+                    p.SetValue(fa, 0M, null);
                 }
                 else if (o.ToString().Trim() == "")
                 {
-                    p.SetValue(fa, 0, null);
+                    p.SetValue(fa, 0M, null);
                 }
                 else
                 {

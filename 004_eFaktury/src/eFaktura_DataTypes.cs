@@ -55,8 +55,8 @@ namespace eFaktury
 
     #region Pozycje faktury
     /// <summary>
-    /// Optional amounts start at -1 and optional dates start at 1900-01-01. These values mark a
-    /// field that was never set, which is not the same as a real 0 or a real date.
+    /// Optional amounts start at decimal.MinValue and optional dates start at 1900-01-01. These
+    /// values mark a field that was never set, which is not the same as a real 0 or a real date.
     /// </summary>
     public class eFaktura_FaWiersz
     {
@@ -80,22 +80,22 @@ namespace eFaktury
         /// </summary>
         private string p_8A = "szt."; //domyślnie: „szt.”, string (0, 8), obowiązkowy
         private decimal p_8B = 1; ///decimal (1, 22) ; opcjonalny
-        private decimal p_9A = -1.0M; //decimal (1, 22) ; opcjonalny
-        private decimal p_9B = -1.0M; //decimal (1, 22) ; opcjonalny
-        private decimal p_10 = -1.0M; //decimal (1, 22) ; opcjonalny
+        private decimal p_9A = decimal.MinValue; //decimal (1, 22) ; opcjonalny
+        private decimal p_9B = decimal.MinValue; //decimal (1, 22) ; opcjonalny
+        private decimal p_10 = decimal.MinValue; //decimal (1, 22) ; opcjonalny
         //wymagany, wymagane, jeżeli P_6A nie występuje, zawiera pełną wartość sprzedaży netto (bez
         //podatku). Pole przeznaczone jednocześnie do wypełnienia informacji
         //o wartości sprzedaży netto w fakturach korygujących (obejmujących zwiększenie i/lub zmniejszenie wartości sprzedaży)
-        private decimal p_11 = -1.0M;
-        private decimal p_11A = -1.0M;
+        private decimal p_11 = decimal.MinValue;
+        private decimal p_11A = decimal.MinValue;
         //Dla pozycji faktury wypełniona kwota akcyzy wewnątrz pozycji nie może być ujemna.
         private string p_12;//stawka VAT
         private string p_12_XII; //ProceduraMarzy paragon 11.12.2015
         private string p_12_Procedura; //ProceduraMarzy w serwisie CRD, dodatkowe znacznik VAT_MAR/29-11-2023 zast. od 1.10.2024 RDC o znacznik GTU_MAR
-        private decimal kwotaAkcyzy = -1.0M; //decimal (1, 22) ; opcjonalny
+        private decimal kwotaAkcyzy = decimal.MinValue; //decimal (1, 22) ; opcjonalny
         private string gTU; //Dodatkowy opis o dostawie/świadczeniu. Może zawierać od 0 do 10 atrybutów  
         private string procedura; //Dodatkowy opis o procedurach. Może zawierać od 0 do 3 atrybutów  
-        private decimal kursWaluty = -1.0M;//decimal(22,6) ; opcjonalny
+        private decimal kursWaluty = decimal.MinValue;//decimal(22,6) ; opcjonalny
         private string stanPrzed; //JPK_FA ST.5  0. 1	
 
         public int NrWierszaFa
@@ -597,12 +597,12 @@ namespace eFaktury
         }
 
         /// <summary>
-        /// The amount and date get the unset markers -1 and 1900-01-01 here in the constructor, not
-        /// in the field declarations.
+        /// The amount and date get the unset markers decimal.MinValue and 1900-01-01 here in the
+        /// constructor, not in the field declarations.
         /// </summary>
         public eFaktura_PlatnoscCzesciowa()
         {
-            kwotaZaplatyCzesciowej = -1.0M;
+            kwotaZaplatyCzesciowej = decimal.MinValue;
             dataZaplatyCzesciowej = new DateTime(1900, 1, 1);
         }
 
@@ -681,8 +681,8 @@ namespace eFaktury
     public class eFaktura_Zamowienie
     {
         /// <summary>
-        /// This value has no initializer and starts at 0, unlike the -1 marker used elsewhere. A 0
-        /// here cannot be told apart from an unset value.
+        /// This value has no initializer and starts at 0, unlike the decimal.MinValue marker used
+        /// elsewhere. A 0 here cannot be told apart from an unset value.
         /// </summary>
         private decimal wartoscZamowienia; //WartoscZamowienia ; decimal (1, 29) ; obowiazkowy, gdy WarunkiTransakcji/Zamowienia
         /// <summary>
@@ -731,10 +731,10 @@ namespace eFaktury
         /// </summary>
         private string p_8AZ = "szt.";//P_8A ; domyślnie: „szt.”, string (0, 8), opcjonalny
         private decimal p_8BZ = 1;//P_8B ; decimal (1, 22) ; opcjonalny
-        private decimal p_9AZ = -1.0M;//P_9A ; decimal (1, 22) ; opcjonalny
-        private decimal p_9BZ = -1.0M;//P_9B ; decimal (1, 22) ; opcjonalny
+        private decimal p_9AZ = decimal.MinValue;//P_9A ; decimal (1, 22) ; opcjonalny
+        private decimal p_9BZ = decimal.MinValue;//P_9B ; decimal (1, 22) ; opcjonalny
         /// <summary>
-        /// Both of these start at 0 rather than -1, so an unset value reads as 0.
+        /// Both of these start at 0 rather than decimal.MinValue, so an unset value reads as 0.
         /// </summary>
         private decimal p_11NettoZ;//P_11Netto ; decimal (1, 22) ; opcjonalny
         private decimal p_11VatZ;//P_11Vat ; decimal (1, 22) ; opcjonalny
@@ -744,7 +744,7 @@ namespace eFaktury
         private string p_12Z_Procedura;//PProcedura marzy w serwisie CRD
         private string gTUZ;//GTU ; string (0, 5) ; opcjonalny
         private string proceduraZ;//Procedura ; string (0, 3) ; opcjonalny
-        private decimal kursWalutyZ = -1.0M;//KursWaluty ; decimal (22, 6) ; opcjonalny
+        private decimal kursWalutyZ = decimal.MinValue;//KursWaluty ; decimal (22, 6) ; opcjonalny
         private string stanPrzedZ;//StanPrzed ; bool (0, 1) ; wytyczne stęp. +1
 
         public int NrWierszaZam
