@@ -29,6 +29,7 @@ namespace TableControl
             get { return list; }
             set
             {
+                value = new List<string[]>(value);
                 list.Clear();
                 for (int i = 0; i < value.Count; i++)
                     list.Add(value[i]);                

@@ -184,6 +184,8 @@ namespace TableControl
                 selectCell(-1, -1);                         // odznaczenie elementów w tabeli
                 selectColumn(-1);
                 selectRow(-1);
+                selectColDemand(-1);
+                selectRowSupply(-1);
 
                 columnH.addColumnBef(column);               // komurki, kolumny, etc.
                 colDemand.addColumnBef(column);
@@ -242,6 +244,8 @@ namespace TableControl
                 selectCell(-1, -1);             // odznaczenie elementów tabeli
                 selectColumn(-1);
                 selectRow(-1);
+                selectColDemand(-1);
+                selectRowSupply(-1);
 
                 rowsH.addRowBef(row);           // wiersz, label, podaz
                 rowsSupply.addRowBef(row);
@@ -273,6 +277,11 @@ namespace TableControl
             {
                 if (column >= 0 && column < cells.columnsCount)                         // kolumna jest w zasiegu
                 {
+                    selectCell(-1, -1);                                                 // odznaczenie elementów w tabeli
+                    selectColumn(-1);
+                    selectRow(-1);
+                    selectColDemand(-1);
+                    selectRowSupply(-1);
                     cells.removeColumn(column);                                         // usuniecie kolumny, komurek, labeli
                     colDemand.removeColumn(column);
                     columnH.removeColumn(column);
@@ -300,6 +309,11 @@ namespace TableControl
             {
                 if (row >= 0 && row < cells.rowsCount)                  // czy wiersz dana znajduje sie w zakresie tabeli
                 {
+                    selectCell(-1, -1);                                 // odznaczenie elementów tabeli
+                    selectColumn(-1);
+                    selectRow(-1);
+                    selectColDemand(-1);
+                    selectRowSupply(-1);
                     cells.removeRow(row);                               // usuniecie wiersza
                     rowsH.removeRow(row);
                     rowsSupply.removeRow(row);
@@ -451,6 +465,7 @@ namespace TableControl
             {
                 //( ODZNACZANIE)
                 selectColumn(-1);
+                selectRow(-1);
                 selectCell(-1, -1);
                 selectColDemand(-1);
 
@@ -485,6 +500,7 @@ namespace TableControl
             {
                 //( ODZNACZANIE)
                 selectCell(-1, -1);
+                selectColumn(-1);
                 selectRow(-1);
                 selectRowSupply(-1);
 
@@ -540,6 +556,7 @@ namespace TableControl
                                 CellEventArgsIng args = new CellEventArgsIng(i, j, v);
                                 cellValueChanging(this, args);
                                 cancel = args.Cancel;
+                                v = args.ValueString;
                             }
                             if (!cancel)
                             {
@@ -1211,14 +1228,14 @@ namespace TableControl
 
             // Demand strip between the column labels and the cells (70 < y < 100 with defaults):
             // gives [-2, column].
-            if (p.Y > colLabelH && p.Y < colLabelH + colDemandH && p.X > rowLabelW + rowSupplyW && p.X < rowLabelW + rowSupplyW + cells.columnsCount * cellW && p.X % rowLabelW != 0)
+            if (p.Y > colLabelH && p.Y < colLabelH + colDemandH && p.X > rowLabelW + rowSupplyW && p.X < rowLabelW + rowSupplyW + cells.columnsCount * cellW && (p.X - rowLabelW - rowSupplyW) % cellW != 0)
             {
                 id[0] = -2;
                 id[1] = (p.X - rowLabelW - rowSupplyW) / cellW;
             }
             // Supply strip between the row labels and the cells (70 < x < 120 with defaults):
             // gives [row, -2].
-            if (p.X > rowLabelW && p.X < rowLabelW + rowSupplyW && p.Y > colLabelH + colDemandH && p.Y < colLabelH + colDemandH + cells.rowsCount * cellH && p.Y % colLabelH != 0)
+            if (p.X > rowLabelW && p.X < rowLabelW + rowSupplyW && p.Y > colLabelH + colDemandH && p.Y < colLabelH + colDemandH + cells.rowsCount * cellH && (p.Y - colLabelH - colDemandH) % cellH != 0)
             {
                 id[1] = -2;
                 id[0] = (p.Y - colLabelH - colDemandH) / cellH;
@@ -1727,11 +1744,11 @@ namespace TableControl
         {
             if (showMenu)
             {
-                // The menu's screen position is converted to client coordinates to find the
+                // The menu's screen position is converted to panel1 coordinates to find the
                 // element it was opened on. The item handlers repeat this conversion, so the menu
                 // position is their only source for the target.
                 Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-                cp = this.PointToClient(cp);
+                cp = panel1.PointToClient(cp);
                 int[] id = pointToCell(cp);
                 if (id != null)
                 {
@@ -1786,7 +1803,7 @@ namespace TableControl
                         {
                             contextMenuStrip1.Items.Add(usuńKolumneToolStripMenuItem);
                         }
-                        if (allowToDeleteColumns)
+                        if (allowToAddColumns)
                         {
                             contextMenuStrip1.Items.Add(toolStripMenuItem2);
                         }
@@ -1878,6 +1895,7 @@ namespace TableControl
                             toolStripMenuItem1.Enabled = true;
                         }
                     }
+                    contextMenuStrip1.Items.Add(toolStripMenuItem4);    // wyczyszczenie zawartosci
                 }
                 else
                     e.Cancel = true;
@@ -1889,7 +1907,7 @@ namespace TableControl
         private void toolStripMenuItem1_Click(object sender, EventArgs e)   // context menu zmiana wartsci komurki
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1939,7 +1957,7 @@ namespace TableControl
         private void toolStripMenuItem2_Click(object sender, EventArgs e)   //dodanie kolumny bef context menu
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1955,7 +1973,7 @@ namespace TableControl
         private void usuńKolumneToolStripMenuItem_Click(object sender, EventArgs e) //usuniecie kolumny
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1970,7 +1988,7 @@ namespace TableControl
         private void toolStripMenuItem3_Click(object sender, EventArgs e)       // dodanie wiersza w tym miejscu
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1981,7 +1999,7 @@ namespace TableControl
         private void usuńWierszToolStripMenuItem_Click(object sender, EventArgs e) // usuniecie wiersza
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1996,7 +2014,7 @@ namespace TableControl
         private void toolStripMenuItem4_Click(object sender, EventArgs e)       // wyczysz zawartosci
         {
             Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = this.PointToClient(cp);
+            cp = panel1.PointToClient(cp);
             int[] id = pointToCell(cp);
             if (id != null)
             {
