@@ -22,6 +22,9 @@ namespace JpkVat7
                     _FormSizeSerializer.Default.WindowSize[f.Name] = f.Size;
 
                     _FormSizeSerializer.Default.WindowState[f.Name] = f.WindowState;
+                    // Assigned back so the settings see the change and write it.
+                    _FormSizeSerializer.Default.WindowSize = _FormSizeSerializer.Default.WindowSize;
+                    _FormSizeSerializer.Default.WindowState = _FormSizeSerializer.Default.WindowState;
 
                     // Any failure here, including a missing dictionary, is swallowed and nothing
                     // is stored.
@@ -63,6 +66,7 @@ namespace JpkVat7
             try
             {
                 _SearchSerializer.Default.Fields[f.Name] = fields.Text;
+                _SearchSerializer.Default.Fields = _SearchSerializer.Default.Fields;
                 _SearchSerializer.Default.Save();
             }
             catch (Exception ex)
@@ -74,6 +78,7 @@ namespace JpkVat7
             try
             {
                 _SearchSerializer.Default.Dates[f.Name] = dates.Text;
+                _SearchSerializer.Default.Dates = _SearchSerializer.Default.Dates;
                 _SearchSerializer.Default.Save();
             }
             catch (Exception ex)
@@ -85,6 +90,7 @@ namespace JpkVat7
             try
             {
                 _SearchSerializer.Default.DatesStart[f.Name] = dates.Value;
+                _SearchSerializer.Default.DatesStart = _SearchSerializer.Default.DatesStart;
                 _SearchSerializer.Default.Save();
             }
             catch (Exception ex)
@@ -96,6 +102,7 @@ namespace JpkVat7
             try
             {
                 _SearchSerializer.Default.DatesEnd[f.Name] = dates.Value;
+                _SearchSerializer.Default.DatesEnd = _SearchSerializer.Default.DatesEnd;
                 _SearchSerializer.Default.Save();
             }
             catch (Exception ex)
