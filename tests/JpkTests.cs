@@ -67,6 +67,8 @@ namespace Tests
             Assert.Equal("FV/1/2022", wczytany.Sprzedaz[0].DowodSprzedazy);
             Assert.Single(wczytany.Zakupy);
             Assert.Equal(92M, wczytany.Zakupy[0].PurchaseAmountK43);
+            Assert.Contains("NIP:5260250995", wczytany.ToString());
+            Assert.Contains("DowodSprzedazy:FV/1/2022", wczytany.ToString());
         }
 
         [Fact]

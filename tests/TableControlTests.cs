@@ -41,6 +41,17 @@ namespace Tests
             typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 2, x, y, 0) });
         }
 
+        void Klik(int x, int y)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        void Klawisz(Keys klawisz)
+        {
+            Control przycisk = tabela.Controls.Find("button1", true)[0];
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(przycisk, new object[] { new PreviewKeyDownEventArgs(klawisz) });
+        }
+
         void Wpisz(string tekst)
         {
             TextBox edytor = panel.Controls.OfType<TextBox>().Single();
@@ -121,6 +132,25 @@ namespace Tests
             Assert.Equal("W1", tabela.getRowValue(1));
             Assert.Equal(1, kolumny);
             Assert.Equal(1, wiersze);
+        }
+
+        [Fact]
+        public void Zaznaczanie_MyszaIStrzalkami()
+        {
+            Klik(165, 165);
+            Assert.Equal(new[] { 2, 1 }, tabela.SelectedCell);
+            Klawisz(Keys.Right);
+            Klawisz(Keys.Up);
+            Assert.Equal(new[] { 1, 2 }, tabela.SelectedCell);
+            Klawisz(Keys.Left);
+            Klawisz(Keys.Left);
+            Klawisz(Keys.Left);
+            Assert.Equal(new[] { 1, 0 }, tabela.SelectedCell);
+            Klawisz(Keys.Enter);
+            Wpisz("4");
+            Assert.Equal("4", tabela.getCellValue(1, 0));
+            Klik(95, 140);
+            Assert.Null(tabela.SelectedCell);
         }
 
         [Fact]
@@ -250,8 +280,14 @@ namespace Tests
             Assert.Equal("33", tabela.getRowSupplyValue(1));
             Assert.Equal("D1", tabela.getRowValue(0));
 
+            tabela.CellWidth = 50;
+            tabela.CellHeight = 20;
+            DwukrotnyKlik(225, 125);
+            Wpisz("9");
+            Assert.Equal("9", tabela.getCellValue(1, 2));
+
             tabela.AllowToEditCells = false;
-            DwukrotnyKlik(205, 135);
+            DwukrotnyKlik(225, 125);
             Assert.False(panel.Controls.OfType<TextBox>().Single().Visible);
         }
 
