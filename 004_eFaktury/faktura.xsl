@@ -46,7 +46,11 @@
         <h2>Podsumowanie</h2>
         <table>
           <xsl:for-each select="$fa/*[starts-with(local-name(), 'P_13_') or starts-with(local-name(), 'P_14_')]">
-            <tr><td><xsl:value-of select="local-name()"/></td><td><xsl:value-of select="."/>&#160;<xsl:value-of select="$waluta"/></td></tr>
+            <!-- P_14_xW to VAT przeliczony na złote: PLN, nie waluta faktury. -->
+            <tr><td><xsl:value-of select="local-name()"/></td><td><xsl:value-of select="."/>&#160;<xsl:choose>
+              <xsl:when test="substring(local-name(), string-length(local-name())) = 'W'">PLN</xsl:when>
+              <xsl:otherwise><xsl:value-of select="$waluta"/></xsl:otherwise>
+            </xsl:choose></td></tr>
           </xsl:for-each>
           <tr><th>Razem do zapłaty (P_15)</th><th><xsl:value-of select="$fa/*[local-name()='P_15']"/>&#160;<xsl:value-of select="$waluta"/></th></tr>
         </table>

@@ -160,6 +160,11 @@ namespace Tests
                 int dluga = SzerokoscZakladki(panel);
                 Assert.True(krotka > 20);
                 Assert.True(dluga > krotka + 50);
+
+                bool odswiezony = false;
+                panel.Invalidated += (s, e) => odswiezony = true;
+                panel.Title = "Wyszukiwanie";
+                Assert.True(odswiezony);
             }
         }
 

@@ -62,8 +62,15 @@ namespace Tests
 
         ContextMenuStrip Menu(int x, int y)
         {
+            return Menu(x, y, x, y);
+        }
+
+        // Menu otwarte przy myszy w (x, y), pokazane w (menuX, menuY), jak przy krawędzi ekranu.
+        ContextMenuStrip Menu(int x, int y, int menuX, int menuY)
+        {
+            Cursor.Position = panel.PointToScreen(new Point(x, y));
             ContextMenuStrip menu = panel.ContextMenuStrip;
-            menu.Show(panel, new Point(x, y));
+            menu.Show(panel, new Point(menuX, menuY));
             Application.DoEvents();
             return menu;
         }
@@ -304,6 +311,11 @@ namespace Tests
             menu.Close();
             Assert.Null(tabela.getRowSupplyValue(1));
 
+            menu = Menu(30, 135);
+            Assert.NotNull(Pozycja(menu, "Zmień nazwe"));
+            Assert.Null(Pozycja(menu, "Zmień wartość podaży"));
+            menu.Close();
+
             menu = Menu(158, 128);
             Assert.NotNull(Pozycja(menu, "Dodaj kolumnę w tym miejscu"));
             Pozycja(menu, "Dodaj wiersz w tym miejscu").PerformClick();
@@ -322,6 +334,36 @@ namespace Tests
             tabela.ShowMenu = false;
             menu = Menu(158, 158);
             Assert.False(menu.Visible);
+        }
+
+        [Fact]
+        public void Menu_PrzesunietePrzyKrawedziEkranu()
+        {
+            tabela.setColValue(1, "O2");
+            tabela.setCellValue(2, 1, "x");
+            Menu(180, 30).Close();
+
+            // Mysz na komórce (2, 1), menu przesunięte w górę nad etykietę kolumny O2.
+            ContextMenuStrip menu = Menu(180, 175, 180, 30);
+            Assert.True(menu.Visible);
+            Assert.NotNull(Pozycja(menu, "Dodaj kolumnę w tym miejscu"));
+            Pozycja(menu, "Wyczyść zawartość").PerformClick();
+            menu.Close();
+            Assert.Null(tabela.getCellValue(2, 1));
+            Assert.Equal("O2", tabela.getColValue(1));
+        }
+
+        [Fact]
+        public void Podpowiedzi_TylkoGdyShowToolTips()
+        {
+            ToolTip podpowiedz = (ToolTip)typeof(TableControl.TableControl).GetField("tooltip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tabela);
+            MethodInfo ruch = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+            ruch.Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, 180, 175, 0) });
+            Assert.Contains("Numer kolumny : 2", podpowiedz.GetToolTip(panel));
+
+            tabela.ShowToolTips = false;
+            ruch.Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, 180, 175, 0) });
+            Assert.Equal("", podpowiedz.GetToolTip(panel));
         }
 
         [Fact]

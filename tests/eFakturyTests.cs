@@ -70,6 +70,9 @@ namespace Tests
             Assert.Equal("FA", fa.KodFormularza);
             Assert.Equal("FV/15/03/2024", fa.P_2);
             Assert.Equal(new DateTime(2024, 3, 15), fa.P_1);
+            // Czas wytworzenia zapisany w UTC z "Z" wraca jako ten sam czas lokalny.
+            Assert.Contains("<DataWytworzeniaFa>" + new DateTime(2024, 3, 15, 10, 0, 0).ToUniversalTime().ToString("s") + "Z<", xml);
+            Assert.Equal(new DateTime(2024, 3, 15, 10, 0, 0), fa.DataWytworzeniaFa);
             Assert.Equal("WZ/7/2024", fa.WZ);
             Assert.Equal(369M, fa.P_15);
             Assert.Equal("5260250995", fa.Podmiot1.NIP);
@@ -210,6 +213,15 @@ namespace Tests
             Assert.Contains("Materiały", KatalogAplikacji.Domena.PrepareHtmlFromXmlString(fa3));
             Assert.Equal("", FA_Validation.PrepareHtmlFromXmlString("<Faktura/>"));
             File.Delete(plik);
+
+            // Faktura w EUR: P_14_xW to VAT w złotych.
+            eFaktura eur = Faktura();
+            eur.KodWaluty = "EUR";
+            eur.P_14_1W = 248.49M;
+            string blad;
+            html = KatalogAplikacji.Domena.PrepareHtmlFromXmlString(eur.SaveToString(out blad));
+            Assert.Contains("69\u00a0EUR", html);
+            Assert.Contains("248.49\u00a0PLN", html);
         }
 
         [Fact]
@@ -282,7 +294,7 @@ namespace Tests
             Assert.Equal("A  B x", eFaktura.PrepareNullString("A & B <x>"));
             Assert.Equal("zw", eFaktura.PrepareVAT(" ZW "));
             Assert.Equal("23", eFaktura.PrepareVAT(null));
-            Assert.Equal("2024-03-15T10:05:00Z", eFaktura.PrepareDateTime(new DateTime(2024, 3, 15, 10, 5, 0)));
+            Assert.Equal("2024-03-15T10:05:00Z", eFaktura.PrepareDateTime(new DateTime(2024, 3, 15, 10, 5, 0, DateTimeKind.Utc)));
             Assert.True(eFaktura.IsDateNull(new DateTime(1900, 1, 1, 12, 0, 0)));
         }
 

@@ -53,8 +53,8 @@ namespace JpkVat7
 				else
 				{
 					this.w = 410;
-					Invalidate();
 				}
+				Invalidate();
 			}
 		}
 

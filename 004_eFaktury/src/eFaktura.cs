@@ -527,7 +527,7 @@ namespace eFaktury
             wersjaSchemy = "1-0E";
             wariantFormularza = "2";
             // prepareXmlNaglowek writes DataWytworzeniaFa without a sentinel test. If it is not
-            // set before saving, "1900-01-01T00:00:00Z" appears in the header.
+            // set before saving, 1900-01-01 local time, in UTC, appears in the header.
             dataWytworzeniaFa = new DateTime(1900, 1, 1);
             systemInfo = "mFaktura";
 
@@ -4111,13 +4111,13 @@ namespace eFaktury
         /// <returns>obiekt zwrócony jako DateTime w formacie poprawnym dla EFaktura</returns>
         public static string PrepareDateTime(object o)
         {
-            // The date and time parts are written exactly as held, followed by a literal Z.
-            // DateTime.Kind is not consulted and no conversion to UTC is made. Fractions of a
-            // second are dropped.
+            // The time is converted to UTC (a time of unspecified kind counts as local) and
+            // written followed by Z. Fractions of a second are dropped.
             String o1 = "";
             o1 = o1 ?? "";
             try
             {
+                o = Convert.ToDateTime(o).ToUniversalTime();
                 o1 = o1 + Convert.ToDateTime(o).Year.ToString("0000") + "-" +
                 Convert.ToDateTime(o).Month.ToString("00") + "-" +
                 Convert.ToDateTime(o).Day.ToString("00") +

@@ -69,6 +69,7 @@ namespace TableControl
 
         public bool ShowMenu { get { return showMenu; } set { showMenu = value; } }
         bool showMenu=true;
+        Point menuPoint;    // miejsce myszy w panel1 przy otwarciu context menu
 
         
 
@@ -1744,11 +1745,11 @@ namespace TableControl
         {
             if (showMenu)
             {
-                // The menu's screen position is converted to panel1 coordinates to find the
-                // element it was opened on. The item handlers repeat this conversion, so the menu
-                // position is their only source for the target.
-                Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-                cp = panel1.PointToClient(cp);
+                // The mouse position at opening, in panel1 coordinates, gives the element the
+                // menu was opened on; the item handlers use the same point. The menu's own
+                // position is not used: near a screen edge the menu is moved away from the mouse.
+                menuPoint = panel1.PointToClient(Control.MousePosition);
+                Point cp = menuPoint;
                 int[] id = pointToCell(cp);
                 if (id != null)
                 {
@@ -1845,7 +1846,7 @@ namespace TableControl
                         if (allowToEditRows)
                         {
                             contextMenuStrip1.Items.Add(toolStripMenuItem1);
-                            toolStripMenuItem1.Text = "Zmień wartość podaży";
+                            toolStripMenuItem1.Text = "Zmień nazwe";
                             toolStripMenuItem1.Enabled = true;
                         }                        
                         if (allowToAddRows)
@@ -1906,8 +1907,7 @@ namespace TableControl
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)   // context menu zmiana wartsci komurki
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1915,7 +1915,7 @@ namespace TableControl
                 {
                     if (selectedCell != null)
                     {
-                        // A synthetic left double-click at the menu position reuses the editor
+                        // A synthetic left double-click at the menu point reuses the editor
                         // path, including its switch and lock checks. The sender is not used by
                         // the handler.
                         MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
@@ -1951,13 +1951,12 @@ namespace TableControl
         }
 
         /// <summary>
-        /// Inserts before the column under the menu. On a row label or supply position the column
-        /// code is negative, so addColumnBef does nothing.
+        /// Inserts before the column the menu was opened on. On a row label or supply position the
+        /// column code is negative, so addColumnBef does nothing.
         /// </summary>
         private void toolStripMenuItem2_Click(object sender, EventArgs e)   //dodanie kolumny bef context menu
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1972,8 +1971,7 @@ namespace TableControl
 
         private void usuńKolumneToolStripMenuItem_Click(object sender, EventArgs e) //usuniecie kolumny
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1982,13 +1980,12 @@ namespace TableControl
         }
 
         /// <summary>
-        /// Inserts before the row under the menu. On a column label or demand position the row code
-        /// is negative, so nothing happens.
+        /// Inserts before the row the menu was opened on. On a column label or demand position the
+        /// row code is negative, so nothing happens.
         /// </summary>
         private void toolStripMenuItem3_Click(object sender, EventArgs e)       // dodanie wiersza w tym miejscu
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -1998,8 +1995,7 @@ namespace TableControl
 
         private void usuńWierszToolStripMenuItem_Click(object sender, EventArgs e) // usuniecie wiersza
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -2013,8 +2009,7 @@ namespace TableControl
         /// </summary>
         private void toolStripMenuItem4_Click(object sender, EventArgs e)       // wyczysz zawartosci
         {
-            Point cp = new Point(contextMenuStrip1.Left, contextMenuStrip1.Top);
-            cp = panel1.PointToClient(cp);
+            Point cp = menuPoint;
             int[] id = pointToCell(cp);
             if (id != null)
             {
@@ -2136,7 +2131,7 @@ namespace TableControl
             if (id != null)
             {
 
-                if (id[0] >= 0 && id[1] >= 0)
+                if (showTooltips && id[0] >= 0 && id[1] >= 0)
                 {
                     string tool = "Informacje o komórce \n";
                     tool += "----------------------------------------\n";
