@@ -30,6 +30,13 @@ namespace Tests
             Assert.Equal(12.5, DB.ToDoubleSafe("12,5"));
             Assert.Equal(12.5, DB.ToDoubleSafe("12.5"));
             Assert.Throws<Exception>(() => DB.ToDoubleSafe(""));
+            Assert.Equal("1234.5", DB.MakeDbNumber("1\u00a0234,5"));
+            // Kultura, w której przecinek grupuje cyfry: "12,5" to nadal 12,5, nie 125.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Assert.Equal("12.5", DB.MakeDbNumber("12,5"));
+            Assert.Equal(12.5M, DB.ToDecimalSafe("12,5"));
+            Assert.Equal(12.5, DB.ToDoubleSafe("12,5"));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
             Assert.True(DB.ToBoolSafe("True"));
             Assert.True(DB.ToBoolSafe(1));
             Assert.False(DB.ToBoolSafe("1"));

@@ -25,8 +25,10 @@ namespace JpkVat7
 			try
 			{
 				// Current culture first; the fallbacks swap one separator for the other so either
-				// decimal mark can parse.
-				result = System.Convert.ToDecimal(s);
+				// decimal mark can parse. Grouping is read only where the group separator is not
+				// one of the two marks (see Styl), else "12,5" would parse as 125. Null gives 0, as
+				// from Convert.
+				result = s == null ? new decimal(0) : Decimal.Parse(s, Styl(NumberStyles.Number));
 			}
 			catch (Exception)
 			{
@@ -38,7 +40,7 @@ namespace JpkVat7
 				findCorrectFormat = false;
 				try
 				{
-					result = System.Convert.ToDecimal(s.Replace('.', ','));
+					result = Decimal.Parse(s.Replace('.', ','), Styl(NumberStyles.Number));
 				}
 				catch (Exception)
 				{
@@ -49,7 +51,7 @@ namespace JpkVat7
 				{
 					try
 					{
-						result = System.Convert.ToDecimal(s.Replace(',', '.'));
+						result = Decimal.Parse(s.Replace(',', '.'), Styl(NumberStyles.Number));
 					}
 					catch (Exception)
 					{
@@ -73,7 +75,7 @@ namespace JpkVat7
 			bool findCorrectFormat = false;
 			try
 			{
-				result = System.Convert.ToDecimal(s);
+				result = Decimal.Parse(s, Styl(NumberStyles.Number));
 			}
 			catch (Exception)
 			{
@@ -85,7 +87,7 @@ namespace JpkVat7
 				findCorrectFormat = false;
 				try
 				{
-					result = System.Convert.ToDecimal(s.Replace('.', ','));
+					result = Decimal.Parse(s.Replace('.', ','), Styl(NumberStyles.Number));
 				}
 				catch (Exception)
 				{
@@ -96,7 +98,7 @@ namespace JpkVat7
 				{
 					try
 					{
-						result = System.Convert.ToDecimal(s.Replace(',', '.'));
+						result = Decimal.Parse(s.Replace(',', '.'), Styl(NumberStyles.Number));
 					}
 					catch (Exception)
 					{
@@ -117,7 +119,7 @@ namespace JpkVat7
 			bool findCorrectFormat = false;
 			try
 			{
-				result = System.Convert.ToDouble(s);
+				result = Double.Parse(s, Styl(NumberStyles.Float | NumberStyles.AllowThousands));
 			}
 			catch (Exception)
 			{
@@ -129,7 +131,7 @@ namespace JpkVat7
 				findCorrectFormat = false;
 				try
 				{
-					result = System.Convert.ToDouble(s.Replace('.', ','));
+					result = Double.Parse(s.Replace('.', ','), Styl(NumberStyles.Float | NumberStyles.AllowThousands));
 				}
 				catch (Exception)
 				{
@@ -140,7 +142,7 @@ namespace JpkVat7
 				{
 					try
 					{
-						result = System.Convert.ToDouble(s.Replace(',', '.'));
+						result = Double.Parse(s.Replace(',', '.'), Styl(NumberStyles.Float | NumberStyles.AllowThousands));
 					}
 					catch (Exception)
 					{
@@ -150,6 +152,18 @@ namespace JpkVat7
 			}
 
 			return result;
+		}
+
+		/// <summary>
+		/// The styles of Convert (Number for decimal, Float with thousands for double), without
+		/// grouping where the current culture's group separator is "." or ",".
+		/// </summary>
+		private static NumberStyles Styl(NumberStyles styl)
+		{
+			string grupa = NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+			if (grupa == "." || grupa == ",")
+				styl &= ~NumberStyles.AllowThousands;
+			return styl;
 		}
 
 		public static string ToUDateString(DateTime dt)

@@ -121,6 +121,7 @@ namespace JpkVat7
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
 				pevent.Graphics.DrawString(this.title, this.f, b_nazwa, rnazwa,	sf);
+				sf.Dispose();
 			}
 
 			//obwódka
