@@ -60,10 +60,20 @@ namespace Tests
         [Fact]
         public void ZapisIOdczyt_ZachowujePola()
         {
-            string plik = Zapisz(Faktura());
+            eFaktura f = Faktura();
+            f.P_6_Od = new DateTime(2024, 3, 1);
+            f.P_6_Do = new DateTime(2024, 3, 31);
+            string plik = Zapisz(f);
             string xml = File.ReadAllText(plik);
+            Assert.Null(KatalogAplikacji.Domena.Validate(plik));
             eFaktura fa = new eFaktura();
             Assert.True(fa.LoadFromFile(plik));
+            // Błąd przy budowie dokumentu: wynik false, plik zostaje bez zmian.
+            string blad;
+            fa.SystemInfo = "A & B";
+            Assert.False(fa.SaveToFile(plik, out blad));
+            Assert.NotNull(blad);
+            Assert.Equal(xml, File.ReadAllText(plik));
             File.Delete(plik);
 
             Assert.DoesNotContain(">-1<", xml);
@@ -74,6 +84,9 @@ namespace Tests
             Assert.Contains("<DataWytworzeniaFa>" + new DateTime(2024, 3, 15, 10, 0, 0).ToUniversalTime().ToString("s") + "Z<", xml);
             Assert.Equal(new DateTime(2024, 3, 15, 10, 0, 0), fa.DataWytworzeniaFa);
             Assert.Equal("WZ/7/2024", fa.WZ);
+            Assert.Matches("<OkresFa>\\s*<P_6_Od>2024-03-01</P_6_Od>\\s*<P_6_Do>2024-03-31</P_6_Do>\\s*</OkresFa>", xml);
+            Assert.Equal(new DateTime(2024, 3, 1), fa.P_6_Od);
+            Assert.Equal(new DateTime(2024, 3, 31), fa.P_6_Do);
             Assert.Equal(369M, fa.P_15);
             Assert.Equal("5260250995", fa.Podmiot1.NIP);
             Assert.Equal("5901234123457", fa.Podmiot1.GLN);

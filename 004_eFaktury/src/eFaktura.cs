@@ -809,6 +809,11 @@ namespace eFaktury
                     {
                         WZ = getNStringValue(n, "tns:WZ");
                     }
+                    else if (an.LocalName == "OkresFa")
+                    {
+                        P_6_Od = getNDateValue(an, "tns:P_6_Od");
+                        P_6_Do = getNDateValue(an, "tns:P_6_Do");
+                    }
                     else if (an.LocalName == "OkresFaKorygowanej")
                     {
                         OkresFaKorygowanej = getNStringValue(n, "tns:OkresFaKorygowanej");
@@ -1463,9 +1468,8 @@ namespace eFaktury
         /// <returns>True jeżeli się powiodło False jeżeli wystapił jakiś błąd</returns>
         public bool SaveToFile(string filePath, out string error)
         {
-            // The result is always true; failures are reported only through error. If prepareXml
-            // throws partway, xml already holds the partial document and the second block still
-            // writes it to disk. Callers must therefore test error, not the return value.
+            // A failure while building or writing gives false, with the message in error. If
+            // prepareXml throws partway, nothing is written, so the file keeps its old content.
             error = null;
 
             try
@@ -1475,9 +1479,8 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                // The message from the second try block, if any, replaces this one, so only the
-                // later failure is reported.
                 error = (ex).Message + ", " + (ex).StackTrace;
+                return false;
             }
 
             try
@@ -1516,6 +1519,7 @@ namespace eFaktury
             catch (Exception ex)
             {
                 error = (ex).Message + ", " + (ex).StackTrace;
+                return false;
             }
             return true;
         }
@@ -1528,8 +1532,8 @@ namespace eFaktury
         public string SaveToString(out string error)
         {
             // Returns an empty string when serialization fails; error then holds the message and
-            // stack trace. As in SaveToFile, a failure in prepareXml still lets whatever part of
-            // the document was built be serialized.
+            // stack trace. A failure in prepareXml still lets whatever part of the document was
+            // built be serialized, with error set.
             error = null;
             String s = "";
             try
@@ -2299,18 +2303,24 @@ namespace eFaktury
             // Each name is matched against the public properties and written under an element of
             // the same name, so property names must equal schema element names. A name with no
             // matching property writes nothing.
+            // P_6_Od and P_6_Do go into OkresFa, which is kept only when one of them is written.
+            XmlElement xmlOkresFa = xml.CreateElement("tns", "OkresFa", tns);
             for (int i = 0; i < l1.Length; i++)
             {
+                if (l1[i] == "OkresFa")
+                    xmlFa.AppendChild(xmlOkresFa);
                 Type t = typeof(eFaktura);
                 PropertyInfo[] p = t.GetProperties();
                 foreach (PropertyInfo pi in p)
                 {
                     if (pi.Name == l1[i])
                     {
-                        preparePropertyXmlElement(pi, xmlFa, tns, "tns");
+                        preparePropertyXmlElement(pi, l1[i].StartsWith("P_6_") ? xmlOkresFa : xmlFa, tns, "tns");
                     }
                 }
             }
+            if (!xmlOkresFa.HasChildNodes)
+                xmlFa.RemoveChild(xmlOkresFa);
 
 
 
