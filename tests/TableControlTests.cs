@@ -86,7 +86,10 @@ namespace Tests
             int utworzono = 0;
             tabela.tableCreated += (s, e) => utworzono++;
             tabela.setCellValue(0, 0, "5");
+            tabela.selectRow(2);
             tabela.createTable(2, 5);
+            tabela.selectCell(1, 4);
+            Assert.Equal(new[] { 1, 4 }, tabela.SelectedCell);
             Assert.Equal(1, utworzono);
             Assert.Equal(2, tabela.RowsCount);
             Assert.Equal(5, tabela.ColumnsCount);

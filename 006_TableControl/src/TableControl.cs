@@ -106,6 +106,10 @@ namespace TableControl
         public void createTable(int i, int j, params int[] w) //  tworzenie tabeli o i x j rozmiarach
         {
             selectedCell = null;            // czyszczenie 
+            seletedColLabel = -1;
+            selectedRowLabel = -1;
+            selectedColDemand = -1;
+            selectedRowSupply = -1;
             // Drawing is switched off until the caller sets Refresh_ = true.
             refreshing = false;
             cells = new Cells(i, j);        // komorki
@@ -1334,6 +1338,8 @@ namespace TableControl
             }
             bg.Dispose();
             textColor.Dispose();
+            f.Dispose();
+            stringFormat.Dispose();
         }
 
         private void drawColumnH(int i, int j, Graphics gc)     // malowanie labela kolumn
@@ -1393,6 +1399,8 @@ namespace TableControl
             }
             bg.Dispose();
             textColor.Dispose();
+            f.Dispose();
+            stringFormat.Dispose();
             red.Dispose();
         }
 
@@ -1447,6 +1455,8 @@ namespace TableControl
             }
             bg.Dispose();
             textColor.Dispose();
+            f.Dispose();
+            stringFormat.Dispose();
             red.Dispose();
         }
 
@@ -1506,6 +1516,8 @@ namespace TableControl
             }
             bg.Dispose();
             textColor.Dispose();
+            f.Dispose();
+            stringFormat.Dispose();
             red.Dispose();
         }
 
@@ -1566,6 +1578,8 @@ namespace TableControl
             }
             bg.Dispose();
             textColor.Dispose();
+            f.Dispose();
+            stringFormat.Dispose();
             red.Dispose();
         }
         #endregion
