@@ -229,6 +229,12 @@ namespace Tests
             Assert.Null(blad);
             XmlDocument xml = new XmlDocument();
             xml.Load(plik);
+            // Błąd przy budowie dokumentu: wynik false, plik zostaje bez zmian.
+            string zapisany = File.ReadAllText(plik);
+            fa.KodUrzedu = "14<71";
+            Assert.False(fa.SaveToFile(plik, out blad));
+            Assert.NotNull(blad);
+            Assert.Equal(zapisany, File.ReadAllText(plik));
             File.Delete(plik);
             XmlNamespaceManager mgr = new XmlNamespaceManager(xml.NameTable);
             mgr.AddNamespace("tns", "http://jpk.mf.gov.pl/wzor/2022/02/17/02171/");

@@ -276,10 +276,10 @@ namespace Jpk
             }
             catch (Exception ex)
             {
-                // This catch records the error but does not return, so the write below still runs
-                // with whatever the xml field holds. The return value reflects only the write, so
-                // callers need to check error as well as the result.
+                // Nothing is written when the document cannot be built, so the file keeps its old
+                // content.
                 error = ex.Message + ", " + ex.StackTrace;
+                return false;
             }
 
             try

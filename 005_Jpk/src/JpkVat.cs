@@ -2267,11 +2267,11 @@ namespace Jpk
                 PropertyInfo prop = type.GetProperty(field);
                 if (data == null)
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else if (data.ToString().Trim() == "")
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else
                 {
@@ -2309,11 +2309,11 @@ namespace Jpk
                 PropertyInfo prop = type.GetProperty(property);
                 if (data == null)
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else if (data.ToString().Trim() == "")
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else
                 {
@@ -2347,11 +2347,11 @@ namespace Jpk
                 PropertyInfo prop = type.GetProperty(property);
                 if (data == null)
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else if (data.ToString().Trim() == "")
                 {
-                    prop.SetValue(jpk, 0, null);
+                    prop.SetValue(jpk, 0M, null);
                 }
                 else
                 {
@@ -2736,7 +2736,7 @@ namespace Jpk
             }
             else
             {
-                result = o2.ToString("F2");
+                result = o2.ToString("F2").Replace(',', '.');
             }
 
             return result;
@@ -2808,7 +2808,7 @@ namespace Jpk
                 }
                 else
                 {
-                    result = o2.ToString("F2");
+                    result = o2.ToString("F2").Replace(',', '.');
                 }
             }
 
