@@ -16,7 +16,7 @@ namespace VersionChecker
             if (!info.Exists)
                 return false;
 
-            FileInfo[] files = info.GetFiles() ;
+            FileInfo[] files = info.GetFiles("*.zip");
 
             foreach (FileInfo file in files)
             {
@@ -45,7 +45,7 @@ namespace VersionChecker
 			string[] args = Environment.GetCommandLineArgs();	
 	        string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + args[1];
             DirectoryInfo info = new DirectoryInfo(path);
-            FileInfo[] files = info.GetFiles();
+            FileInfo[] files = info.GetFiles("*.zip");
             // Starting at the current version means only a strictly newer package is chosen.
             Version newest = new Version(args[2]);
 
