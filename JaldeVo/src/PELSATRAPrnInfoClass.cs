@@ -3,8 +3,8 @@ namespace JaldeVo
     /// <summary>
     /// Runtime-created COM wrapper; members must stay extern so calls route through COM.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short)2)]
-    [System.Runtime.InteropServices.ClassInterface((short)0)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.Guid("C0E97CCB-A565-4A70-9324-0E9FF7F12B20")]
     [System.Runtime.InteropServices.ComImport]
     public class PELSATRAPrnInfoClass : IOICPrnInfo, PELSATRAPrnInfo
@@ -35,7 +35,7 @@ namespace JaldeVo
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("FF6401E3-B627-4926-A67E-3ECCEF77FB9A")]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IOICPrnInfo
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
