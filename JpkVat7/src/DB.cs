@@ -62,7 +62,7 @@ namespace JpkVat7
 				}
 			}
 
-			return result.ToString((IFormatProvider) formatInfo);
+			return result.ToString(formatInfo);
 		}
 
 		public static decimal ToDecimalSafe(object value)
