@@ -1479,7 +1479,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                error = (ex).Message + ", " + (ex).StackTrace;
+                error = ex.Message + ", " + ex.StackTrace;
                 return false;
             }
 
@@ -1518,7 +1518,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                error = (ex).Message + ", " + (ex).StackTrace;
+                error = ex.Message + ", " + ex.StackTrace;
                 return false;
             }
             return true;
@@ -1543,7 +1543,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                error = (ex).Message + ", " + (ex).StackTrace;
+                error = ex.Message + ", " + ex.StackTrace;
             }
 
             try
@@ -1570,7 +1570,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                error = (ex).Message + ", " + (ex).StackTrace;
+                error = ex.Message + ", " + ex.StackTrace;
             }
             return s;
         }
@@ -2606,7 +2606,8 @@ namespace eFaktury
 
         /// <summary>
         /// Writes one eFaktura property as a child element named after the property. A field is
-        /// omitted under these conditions:
+        /// omitted when it is null, a decimal equal to decimal.MinValue, a date on 1900-01-01 or an
+        /// Int32 equal to int.MinValue; properties of other types write nothing.
         /// </summary>
         private void preparePropertyXmlElement(PropertyInfo pi, XmlElement parent, string ns, string nsname)
         {
@@ -3273,7 +3274,7 @@ namespace eFaktury
             ret = ret.Replace(">", "");
 
 
-            return ret.ToString();
+            return ret;
 
         }
 
@@ -4098,7 +4099,6 @@ namespace eFaktury
         private static string prepareDate(object o)
         {
             String o1 = "";
-            o1 = o1 ?? "";
             try
             {
                 o1 = o1 + Convert.ToDateTime(o).Year.ToString("0000") + "-" +
@@ -4107,9 +4107,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                o1 = o1 ?? "";
             }
-            o1 = o1 ?? "";
             return o1;
 
         }
@@ -4124,7 +4122,6 @@ namespace eFaktury
             // The time is converted to UTC (a time of unspecified kind counts as local) and
             // written followed by Z. Fractions of a second are dropped.
             String o1 = "";
-            o1 = o1 ?? "";
             try
             {
                 o = Convert.ToDateTime(o).ToUniversalTime();
@@ -4139,9 +4136,7 @@ namespace eFaktury
             }
             catch (Exception ex)
             {
-                o1 = o1 ?? "";
             }
-            o1 = o1 ?? "";
             return o1;
 
         }

@@ -170,9 +170,9 @@ namespace eFaktury
             // passed to Load lets it fetch included or imported files.
             XsltSettings xsltSettings = new XsltSettings(true, true);
             string xsltString = File.ReadAllText(xsltFilePath);
-            using (XmlReader reader2 = XmlReader.Create(new StringReader(xsltString)))
+            using (XmlReader xsltReader = XmlReader.Create(new StringReader(xsltString)))
             {
-                xslTransform.Load(reader2, xsltSettings, new XmlUrlResolver());
+                xslTransform.Load(xsltReader, xsltSettings, new XmlUrlResolver());
             }
             using (StringWriter writer = new StringWriter())
             {
@@ -207,14 +207,13 @@ namespace eFaktury
             XslCompiledTransform xslTransform = new XslCompiledTransform();
             XsltSettings xsltSettings = new XsltSettings(true, true);
             string xsltString = File.ReadAllText(xsltFilePath);
-            using (XmlReader reader2 = XmlReader.Create(new StringReader(xsltString)))
+            using (XmlReader xsltReader = XmlReader.Create(new StringReader(xsltString)))
             {
-                xslTransform.Load(reader2, xsltSettings, new XmlUrlResolver());
+                xslTransform.Load(xsltReader, xsltSettings, new XmlUrlResolver());
             }
             using (StringWriter writer = new StringWriter())
             {
-                string xmlContent = efakturaXmlString;
-                using (XmlReader reader = XmlReader.Create(new StringReader(xmlContent)))
+                using (XmlReader reader = XmlReader.Create(new StringReader(efakturaXmlString)))
                 {
                     xslTransform.Transform(reader, null, writer);
                 }

@@ -1291,22 +1291,22 @@ namespace eFaktury
             Error = null;
             counter = 1;
             //XML schema validation in .Net 4.0 XmlReader, use ValidationType.Schema
-            XmlReaderSettings schemas = new XmlReaderSettings();
+            XmlReaderSettings settings = new XmlReaderSettings();
             // The namespace passed here has to match the target namespace declared in the XSD
             // file. Elements of the invoice in any other namespace are not checked against this
             // schema.
-            schemas.Schemas.Add(@"http://crd.gov.pl/wzor/2023/06/29/12648/", xsdFilePath);
-            schemas.ValidationType = ValidationType.Schema;
+            settings.Schemas.Add(@"http://crd.gov.pl/wzor/2023/06/29/12648/", xsdFilePath);
+            settings.ValidationType = ValidationType.Schema;
             // With a handler attached, schema errors are passed to ValidationCallBack instead of
             // being thrown. Malformed XML that cannot be parsed still throws an XmlException from
             // Read.
-            schemas.ValidationEventHandler += ValidationCallBack;
+            settings.ValidationEventHandler += ValidationCallBack;
             // This reader opens the file directly and holds it until the using block ends.
-            using (XmlReader fa2 = XmlReader.Create(efakturaFilePath, schemas))
+            using (XmlReader reader = XmlReader.Create(efakturaFilePath, settings))
             {
                 //When The Validation Event handler is not mentioned Default event is Throwing
                 //a XmlSchemaValidationException irrrespective of the Severity level of the error
-                while (fa2.Read()) ;
+                while (reader.Read()) ;
 
             }
             return Error;
@@ -1319,18 +1319,18 @@ namespace eFaktury
             Error = null;
             counter = 1;
             //XML schema validation in .Net 4.0 XmlReader, use ValidationType.Schema
-            XmlReaderSettings schemas = new XmlReaderSettings();
-            schemas.Schemas.Add(@"http://crd.gov.pl/wzor/2023/06/29/12648/", xsdFilePath);
-            schemas.ValidationType = ValidationType.Schema;
-            schemas.ValidationEventHandler += ValidationCallBack;
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.Schemas.Add(@"http://crd.gov.pl/wzor/2023/06/29/12648/", xsdFilePath);
+            settings.ValidationType = ValidationType.Schema;
+            settings.ValidationEventHandler += ValidationCallBack;
             // The XML is already in memory, so no file is opened and none is held during
             // validation.
-            using (var fa2 = new StringReader(efakturaXmlString))
-            using (XmlReader fa22 = XmlReader.Create(fa2, schemas))
+            using (var stringReader = new StringReader(efakturaXmlString))
+            using (XmlReader reader = XmlReader.Create(stringReader, settings))
             {
                 //When The Validation Event handler is not mentioned Default event is Throwing
                 //a XmlSchemaValidationException irrrespective of the Severity level of the error
-                while (fa22.Read()) ;
+                while (reader.Read()) ;
 
             }
             return Error;
@@ -1413,8 +1413,7 @@ namespace eFaktury
             //http://www.c-sharpcorner.com/Blogs/4463/transforming-xml-with-xslt-in-C-Sharp.aspx
             using (System.IO.StringWriter results = new StringWriter())
             {
-                string efakturaXmlStringContent = efakturaXmlString;
-                using (XmlReader reader = XmlReader.Create(new StringReader(efakturaXmlStringContent)))
+                using (XmlReader reader = XmlReader.Create(new StringReader(efakturaXmlString)))
                 {
                     xslt.Transform(reader, null, results);
                 }
