@@ -9,7 +9,7 @@ namespace Jpk
             decimal s = 0;
             try
             {
-                s = JpkVat.ToDecimalSafe((object)d);
+                s = JpkVat.ToDecimalSafe(d);
             }
             catch (Exception)
             {

@@ -10,11 +10,11 @@ namespace Jpk
         {
             string jpk_xml = "";
 
-            Encoding iso = new UTF8Encoding(false);
+            Encoding encoding = new UTF8Encoding(false);
 
             // Reads jpk_test.xml from the application base folder, and a missing file throws. A
             // byte order mark, if present, is still detected and skipped.
-            using (StreamReader rd = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "jpk_test.xml", iso))
+            using (StreamReader rd = new StreamReader(AppDomain.CurrentDomain.BaseDirectory + "jpk_test.xml", encoding))
             {
                 jpk_xml = rd.ReadToEnd();
             }

@@ -2693,7 +2693,7 @@ namespace Jpk
 
             try
             {
-                o2 = Convert.ToDouble(ToDoubleSafe(o));
+                o2 = ToDoubleSafe(o);
             }
             catch(Exception e)
             {
@@ -2721,7 +2721,7 @@ namespace Jpk
 
             try
             {
-                o2 = Convert.ToDouble(ToDoubleSafe(o));
+                o2 = ToDoubleSafe(o);
             }
             catch (Exception e)
             {
@@ -2753,7 +2753,7 @@ namespace Jpk
             double o2 = 0;
             try
             {
-                o2 = Convert.ToDouble(ToDoubleSafe(o));
+                o2 = ToDoubleSafe(o);
             }
             catch (Exception e)
             {
@@ -2787,7 +2787,7 @@ namespace Jpk
             double oi = 0;
             try
             {
-                o2 = Convert.ToDouble(ToDoubleSafe(o));
+                o2 = ToDoubleSafe(o);
             }
             catch (Exception e)
             {
@@ -2825,7 +2825,7 @@ namespace Jpk
             double o2 = 0;
             try
             {
-                o2 = Convert.ToDouble(ToDoubleSafe(o));
+                o2 = ToDoubleSafe(o);
             }
             catch (Exception e)
             {
