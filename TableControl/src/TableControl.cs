@@ -38,7 +38,7 @@ namespace TableControl
         /// none.
         /// </summary>
         int[] selectedCell;
-        int seletedColLabel;
+        int selectedColLabel;
         int selectedRowLabel;
 
         int selectedRowSupply;
@@ -82,10 +82,8 @@ namespace TableControl
             rowLabelW = 70;
             rowSupplyW = 50;
             colDemandH = 30;
-            selectedCell = new int[2];  // zmienne do pozycjonowania calej tabeli
-            // Starts with no cell selected.
-            selectedCell = null;            
-            seletedColLabel = -1;
+            selectedCell = null;        // zmienne do pozycjonowania calej tabeli
+            selectedColLabel = -1;
             selectedRowLabel = -1;
             selectedColDemand = -1;
             selectedRowSupply = -1;
@@ -106,7 +104,7 @@ namespace TableControl
         public void createTable(int i, int j, params int[] w) //  tworzenie tabeli o i x j rozmiarach
         {
             selectedCell = null;            // czyszczenie 
-            seletedColLabel = -1;
+            selectedColLabel = -1;
             selectedRowLabel = -1;
             selectedColDemand = -1;
             selectedRowSupply = -1;
@@ -392,11 +390,11 @@ namespace TableControl
             // supply and demand selections and then selects only if in range.
             if (j == -1)                    // j -1  = odznaczamy kolumne
             {
-                if (seletedColLabel != -1)
+                if (selectedColLabel != -1)
                 {
-                    columnH[0, seletedColLabel].selected = false;
-                    panel1.Invalidate(columnH[0, seletedColLabel].rect);
-                    seletedColLabel = -1;
+                    columnH[0, selectedColLabel].selected = false;
+                    panel1.Invalidate(columnH[0, selectedColLabel].rect);
+                    selectedColLabel = -1;
                 }
                    
             }
@@ -409,12 +407,12 @@ namespace TableControl
                 selectColDemand(-1);
                 if (j < columnH.columnsCount && j >= 0)             // j znajduje sie tabeli
                 {
-                    if (seletedColLabel >= 0 && seletedColLabel < columnH.columnsCount)   // odznaczamy te kolumne ktore byla wczesniej zaznaczona
+                    if (selectedColLabel >= 0 && selectedColLabel < columnH.columnsCount)   // odznaczamy te kolumne ktore byla wczesniej zaznaczona
                     {
-                        columnH[0, seletedColLabel].selected = false;
-                        panel1.Invalidate(columnH[0, seletedColLabel].rect);
+                        columnH[0, selectedColLabel].selected = false;
+                        panel1.Invalidate(columnH[0, selectedColLabel].rect);
                     }
-                    seletedColLabel = j;    // zaznaczamy kolumne
+                    selectedColLabel = j;    // zaznaczamy kolumne
                     columnH[0, j].selected = true;
                     panel1.Invalidate(columnH[0, j].rect);
                 }
@@ -1687,9 +1685,9 @@ namespace TableControl
         {
             if (e.KeyCode == Keys.Enter)
             {
-                if (seletedColLabel < columnH.columnsCount && seletedColLabel >= 0 && textBox1.Visible)     // wprowadzenie nowy nazwy kolumny
+                if (selectedColLabel < columnH.columnsCount && selectedColLabel >= 0 && textBox1.Visible)     // wprowadzenie nowy nazwy kolumny
                 {
-                    setColValue(seletedColLabel, textBox1.Text);
+                    setColValue(selectedColLabel, textBox1.Text);
                     textBox1.Hide();
                     textBox1.Clear();
                     selectColumn(-1);
@@ -1734,11 +1732,11 @@ namespace TableControl
             // here; cell, demand and supply selections stay.
             if (e.KeyCode == Keys.Escape)   // escape / przerwanie
             {
-                if (seletedColLabel < columnH.columnsCount && seletedColLabel >= 0 && textBox1.Visible)     
+                if (selectedColLabel < columnH.columnsCount && selectedColLabel >= 0 && textBox1.Visible)     
                 {
-                    columnH[0, seletedColLabel].selected = false;
-                    panel1.Invalidate(columnH[0, seletedColLabel].rect);
-                    seletedColLabel = -1;
+                    columnH[0, selectedColLabel].selected = false;
+                    panel1.Invalidate(columnH[0, selectedColLabel].rect);
+                    selectedColLabel = -1;
                 }
                 if (selectedRowLabel < rowsH.rowsCount && selectedRowLabel >= 0 && textBox1.Visible)        
                 {
@@ -1763,8 +1761,7 @@ namespace TableControl
                 // menu was opened on; the item handlers use the same point. The menu's own
                 // position is not used: near a screen edge the menu is moved away from the mouse.
                 menuPoint = panel1.PointToClient(Control.MousePosition);
-                Point cp = menuPoint;
-                int[] id = pointToCell(cp);
+                int[] id = pointToCell(menuPoint);
                 if (id != null)
                 {
                     if (id[0] >= 0 && id[1] >= 0)
@@ -1921,8 +1918,7 @@ namespace TableControl
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)   // context menu zmiana wartsci komurki
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 if (id[0] >= 0 && id[1] >= 0)
@@ -1932,28 +1928,28 @@ namespace TableControl
                         // A synthetic left double-click at the menu point reuses the editor
                         // path, including its switch and lock checks. The sender is not used by
                         // the handler.
-                        MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
+                        MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, menuPoint.X, menuPoint.Y, 0);
                         panel1_MouseDoubleClick(null, arg);
                     }
                 }
                 if (id[0] == -1 && id[1] >= 0)
                 {
-                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
+                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, menuPoint.X, menuPoint.Y, 0);
                     panel1_MouseDoubleClick(null, arg);
                 }
                 if (id[0] >= 0 && id[1] == -1)
                 {
-                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
+                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, menuPoint.X, menuPoint.Y, 0);
                     panel1_MouseDoubleClick(null, arg);
                 }
                 if (id[0] == -2 && id[1] >= 0)
                 {
-                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
+                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, menuPoint.X, menuPoint.Y, 0);
                     panel1_MouseDoubleClick(null, arg);
                 }
                 if (id[0] >= 0 && id[1] == -2)
                 {
-                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, cp.X, cp.Y, 0);
+                    MouseEventArgs arg = new MouseEventArgs(MouseButtons.Left, 2, menuPoint.X, menuPoint.Y, 0);
                     panel1_MouseDoubleClick(null, arg);
                 }
             }
@@ -1970,8 +1966,7 @@ namespace TableControl
         /// </summary>
         private void toolStripMenuItem2_Click(object sender, EventArgs e)   //dodanie kolumny bef context menu
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 addColumnBef(id[1]);
@@ -1985,8 +1980,7 @@ namespace TableControl
 
         private void usuńKolumneToolStripMenuItem_Click(object sender, EventArgs e) //usuniecie kolumny
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 deleteColumn(id[1]);
@@ -1999,8 +1993,7 @@ namespace TableControl
         /// </summary>
         private void toolStripMenuItem3_Click(object sender, EventArgs e)       // dodanie wiersza w tym miejscu
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 addRowBef(id[0]);
@@ -2009,8 +2002,7 @@ namespace TableControl
 
         private void usuńWierszToolStripMenuItem_Click(object sender, EventArgs e) // usuniecie wiersza
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 deleteRow(id[0]);
@@ -2023,8 +2015,7 @@ namespace TableControl
         /// </summary>
         private void toolStripMenuItem4_Click(object sender, EventArgs e)       // wyczysz zawartosci
         {
-            Point cp = menuPoint;
-            int[] id = pointToCell(cp);
+            int[] id = pointToCell(menuPoint);
             if (id != null)
             {
                 if (id[0] >= 0 && id[1] >= 0)

@@ -5,17 +5,17 @@ namespace TableControl
     public class CellEventArgs : EventArgs
     {
         int column;
-        int roww;
+        int row;
 
         public CellEventArgs(int row, int col)
         {
-            roww = row;
+            this.row = row;
             column = col;
         }
 
         public int Row
         {
-            get { return roww; }
+            get { return row; }
         }
 
         public int Column
