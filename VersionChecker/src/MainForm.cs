@@ -18,7 +18,6 @@ namespace VersionChecker
             // The InitializeComponent() call is required for Windows Forms designer support.
             //
             InitializeComponent();
-			string[] args = Environment.GetCommandLineArgs();
         }
 
         void MainForm_Load(object sender, System.EventArgs e)

@@ -66,9 +66,9 @@ namespace VersionChecker
 			{
 				// The path is rebuilt from the parsed version, so the package name must be exactly
 				// Version.ToString() plus ".zip".
-				string zipfile = "-e -p -r \"" + path + "\\" + newest.ToString() + ".zip\" \"" + args[3] + "\"";
+				string arguments = "-e -p -r \"" + path + "\\" + newest.ToString() + ".zip\" \"" + args[3] + "\"";
 				try {
-					Process.Start(args[4], zipfile);
+					Process.Start(args[4], arguments);
 				} catch (Exception) { }
             }
         }
